@@ -1,0 +1,4 @@
+namespace EasyRoads3Dv3{
+	public class ERRoadType {
+	}
+}

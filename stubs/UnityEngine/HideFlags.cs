@@ -1,0 +1,6 @@
+// Plain stand-in for the Unity engine (not here, not rebuilt): only what EasyRoads3D calls.
+namespace UnityEngine{
+	public enum HideFlags {
+		HideInHierarchy = 1
+	}
+}
