@@ -39,10 +39,11 @@ public static class SurfaceMeshExample {
 		for(int i=0; i<roads; i++){
 			ERConnectionSibling sibling = new ERConnectionSibling();
 			sibling.roadType = new ERRoadType();
-			sibling.leftIndentvecs = Corner(i * step + 0.3f, i * step + step / 2, 6);
-			sibling.rightIndentvecs = Corner(i * step - 0.3f, i * step - step / 2, 6);
-			sibling.leftSurroundingvecs = Corner(i * step + 0.3f, i * step + step / 2, 9);
-			sibling.rightSurroundingvecs = Corner(i * step - 0.3f, i * step - step / 2, 9);
+			float a = i * step;
+			sibling.leftIndentvecs = Corner(a + 0.3f, a + step / 2, 6);
+			sibling.rightIndentvecs = Corner(a - 0.3f, a - step / 2, 6);
+			sibling.leftSurroundingvecs = Corner(a + 0.3f, a + step / 2, 9);
+			sibling.rightSurroundingvecs = Corner(a - 0.3f, a - step / 2, 9);
 			sibling.leftIndentV3 = sibling.leftIndentvecs[0];
 			sibling.rightIndentV3 = sibling.rightIndentvecs[0];
 			scr.crossingElements.Add(sibling);
