@@ -220,7 +220,7 @@ namespace EasyRoads3Dv3{
 						QDOODOQQDQODD.SetLeftInnerIndentPoints(conIndx, scr);
 						surfaceV3.AddRange(scr.crossingElements[conIndx].leftInnerIndentPoints);
 					}
-					for(int m=0; m<siblings[siblings.Count-1].leftIndentvecs.Count; m++){
+					for(int m=surfaceUV.Count; m<surfaceV3.Count; m++){
 						surfaceUV.Add (new Vector2(0,1));
 					}
 				}
@@ -236,7 +236,7 @@ namespace EasyRoads3Dv3{
 						QDOODOQQDQODD.SetLeftInnerIndentPoints(conIndx, scr);
 						surfaceV3.AddRange(scr.crossingElements[conIndx].leftInnerIndentPoints);
 					}
-					for(int m=0; m<siblings[i-1].leftIndentvecs.Count; m++){
+					for(int m=surfaceUV.Count; m<surfaceV3.Count; m++){
 						surfaceUV.Add (new Vector2(0,1));
 					}
 				}
