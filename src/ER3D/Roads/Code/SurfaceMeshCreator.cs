@@ -150,26 +150,26 @@ namespace EasyRoads3Dv3{
 			}
 			if(scr.surfaceObject.GetComponent<MeshCollider>() == null) scr.surfaceObject.AddComponent<MeshCollider>();
 			if(scr.surfaceObject.GetComponent<ERSurfaceScript>() == null) scr.surfaceObject.AddComponent<ERSurfaceScript>();
-			Mesh segmentMesh;
+			Mesh surfaceMesh;
 			if(scr.surfaceObject.GetComponent<MeshFilter>().sharedMesh != null){
-				segmentMesh = scr.surfaceObject.GetComponent<MeshFilter>().sharedMesh;
+				surfaceMesh = scr.surfaceObject.GetComponent<MeshFilter>().sharedMesh;
 			}
 			else{
-				segmentMesh = new Mesh();
-				segmentMesh.name = "surface";
-				scr.surfaceObject.GetComponent<MeshFilter>().sharedMesh = segmentMesh;
+				surfaceMesh = new Mesh();
+				surfaceMesh.name = "surface";
+				scr.surfaceObject.GetComponent<MeshFilter>().sharedMesh = surfaceMesh;
 			}
 			if(scr.baseScript != null) scr.surfaceObject.layer = scr.baseScript.sLayer;
-			segmentMesh.Clear();
+			surfaceMesh.Clear();
 			if(scr.roundaboutScript.connections.Count == 0) return;
-			segmentMesh.vertices = scr.surfaceMeshVecs;
-			segmentMesh.uv = surfaceUV.ToArray();
-			segmentMesh.tangents = new Vector4[scr.surfaceMeshVecs.Length];
-			segmentMesh.triangles = surfaceTris.ToArray();
-			segmentMesh.RecalculateNormals();
-			segmentMesh.RecalculateBounds();
+			surfaceMesh.vertices = scr.surfaceMeshVecs;
+			surfaceMesh.uv = surfaceUV.ToArray();
+			surfaceMesh.tangents = new Vector4[scr.surfaceMeshVecs.Length];
+			surfaceMesh.triangles = surfaceTris.ToArray();
+			surfaceMesh.RecalculateNormals();
+			surfaceMesh.RecalculateBounds();
 			scr.surfaceObject.GetComponent<MeshCollider>().sharedMesh = null;
-			scr.surfaceObject.GetComponent<MeshCollider>().sharedMesh = segmentMesh;
+			scr.surfaceObject.GetComponent<MeshCollider>().sharedMesh = surfaceMesh;
 			if(scr.baseScript != null){
 				if(scr.baseScript.hideSurfaces){
 					scr.surfaceObject.GetComponent<MeshRenderer>().enabled = false;
