@@ -20,7 +20,7 @@ namespace EasyRoads3Dv3{
 				if(scr.transform.parent.parent.gameObject.GetComponent<ERModularBase>()) {
 					scr.baseScript = scr.transform.parent.parent.gameObject.GetComponent<ERModularBase>();
 				}
-				else if(scr.baseScript == null) scr.baseScript = scr.transform.parent.parent.parent.gameObject.GetComponent<ERModularBase>();
+				else scr.baseScript = scr.transform.parent.parent.parent.gameObject.GetComponent<ERModularBase>();
 			}
 			for(int i=0; i<scr.roundaboutScript.connections.Count; i++){
 				if(i == 0){
